@@ -1,0 +1,8 @@
+// Stand-in for Volo.Abp.Ddd.Domain's entity base class.
+namespace Volo.Abp.Domain.Entities
+{
+    public abstract class Entity<TKey>
+    {
+        public virtual TKey Id { get; protected set; }
+    }
+}
