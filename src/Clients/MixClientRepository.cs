@@ -36,18 +36,15 @@ namespace Zalvotia.Ics.Mix.Clients
             // tenant. Otherwise the same device number would be cached once per tenant.
             using (CurrentTenant.Change(null))
             {
-                var client = await _cache.GetOrAddAsync(deviceNo, async () =>
+                return await _cache.GetOrAddAsync(deviceNo, async () =>
                   {
                       // The tenant filter is turned off only for this query, so a device
                       // registered under any tenant can be found.
                       using (DataFilter.Disable<IMultiTenant>())
                       {
-                          var result = await FindAsync(x => x.DeviceNo == deviceNo);
-                          return result;
+                          return await FindAsync(x => x.DeviceNo == deviceNo);
                       }
                   });
-
-                return client;
             }
 
         }

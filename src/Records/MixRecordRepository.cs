@@ -32,8 +32,7 @@ namespace Zalvotia.Ics.Mix.Records
         public async Task<MixRecord> GetAsync(string deviceNo, string srcId)
         {
             var queryable = await GetQueryableAsync();
-            var result = await AsyncExecuter.FirstOrDefaultAsync(queryable.Where(x => x.DeviceNo == deviceNo && x.SrcId == srcId));
-            return result;
+            return await AsyncExecuter.FirstOrDefaultAsync(queryable.Where(x => x.DeviceNo == deviceNo && x.SrcId == srcId));
         }
     }
 }

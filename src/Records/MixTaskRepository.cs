@@ -29,8 +29,7 @@ namespace Zalvotia.Ics.Mix.Records
         public async Task<MixTask> GetAsync(string deviceNo, string srcId)
         {
             var queryable = await GetQueryableAsync();
-            var result = await AsyncExecuter.FirstOrDefaultAsync(queryable.Where(x => x.DeviceNo == deviceNo && x.SrcId == srcId));
-            return result;
+            return await AsyncExecuter.FirstOrDefaultAsync(queryable.Where(x => x.DeviceNo == deviceNo && x.SrcId == srcId));
         }
     }
 }
