@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.Extensions.DependencyInjection;
@@ -35,6 +36,7 @@ namespace Zalvotia.Ics.Mix.Tests
         public Task DisposeAsync()
         {
             _application.Dispose();
+            SqliteConnection.ClearAllPools();
             File.Delete(_databaseFile);
             return Task.CompletedTask;
         }
